@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ZenrenoUtils
+{
+    public static void ZenrenoQuit()
+    {
+        Application.Quit();
+    }
+}
