@@ -19,6 +19,9 @@ namespace UnityEngine
         internal static int loadedLevel;
         internal static int pendingLevel = -1;
 
+        /// <summary>Every object in the scene, in the order they were made.</summary>
+        public static IReadOnlyList<GameObject> objects => scene;
+
         /// <summary>False once the game has quit.</summary>
         public static bool running { get; internal set; }
 
