@@ -88,7 +88,7 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector3 pixel)
         {
             Vector3 offset = new Vector3(pixel.x - Screen.width / 2f, pixel.y - Screen.height / 2f);
-            return new Ray(transform.position + offset * (2f * orthographicSize / Screen.height), new Vector3(0f, 0f, 1f));
+            return new Ray { origin = transform.position + offset * (2f * orthographicSize / Screen.height) };
         }
     }
 

@@ -26,7 +26,7 @@ namespace UnityEngine
         /// <summary>At the end of the frame, or after t seconds of game time.</summary>
         public static void Destroy(Object obj, float t = 0f) => Player.destroys.Add((obj, Time.now + t));
 
-        public static void DontDestroyOnLoad(Object target) => ((target as GameObject) ?? ((Component)target).gameObject).keep = true;
+        public static void DontDestroyOnLoad(GameObject target) => target.keep = true;
 
         public static T Instantiate<T>(T original) where T : Object
         {
