@@ -37,6 +37,7 @@ namespace UnityEngine
             destroys.Clear();
             invokes.Clear();
             coroutines.Clear();
+            pendingLevel = -1;
             Input.Clear();
             Time.timeScale = 1f;
             running = true;
