@@ -171,6 +171,7 @@ public class KeyUpdate : MonoBehaviour
         {
             Destroy(KeySprite.gameObject);
             ResetNumberPos(PreKey);
+            IsKeying = false;
             PreKey = 0;
             Timer = 0;
         }
