@@ -54,8 +54,8 @@ public class KeyUpdate : MonoBehaviour
 
         for (int i = 1; i < 9; i++)
         {
-            // 48 is KeyCode.Alpha0, so 48 + i runs from Alpha1 to Alpha8.
-            if (LORVEVIK_Input.GetKey((KeyCode)(48 + i)))
+            // KeyCode.Alpha0 + i runs from Alpha1 to Alpha8.
+            if (LORVEVIK_Input.GetKey(KeyCode.Alpha0 + i))
             {
                 // Holding the left mouse button blocks notes.
                 if (Input.GetMouseButton(0))
@@ -90,7 +90,7 @@ public class KeyUpdate : MonoBehaviour
             return;
 
         // Only the release of the key that started the note ends it.
-        if (LORVEVIK_Input.GetKeyUp((KeyCode)(48 + PreKey)))
+        if (LORVEVIK_Input.GetKeyUp(KeyCode.Alpha0 + PreKey))
         {
             if (KeySprite)
             {
