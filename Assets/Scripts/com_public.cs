@@ -102,9 +102,8 @@ public class com_public{
 		return c.ispause;
 	}
 	public static bool IsPause(){
-		bool flag=true;
 		com_public c = com_public.getSingleton ();
-		return c.ispause == flag;
+		return c.ispause;
 		
 	}
 
