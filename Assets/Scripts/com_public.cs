@@ -253,23 +253,23 @@ public class com_public{
 			exSprite exe = pauseimage.AddComponent<exSprite>();
 			exe.SetSprite(com_text,com_text.GetIndexByName("com_pause_btn_10"), false);
 			
-			GameObject restart = new GameObject("com_return");
-			addChildComponent(restart,com_text,"com_pause_btn_0","com_pause_btn_1",com_pause_btn.PauseBtnType.ReturnType);
+			GameObject back = new GameObject("com_return");
+			addChildComponent(back,com_text,"com_pause_btn_0","com_pause_btn_1",com_pause_btn.PauseBtnType.ReturnType);
 		
-			GameObject exit = new GameObject("com_restart");
-			addChildComponent(exit,com_text,"com_pause_btn_2","com_pause_btn_3",com_pause_btn.PauseBtnType.ReStartType);
+			GameObject restart = new GameObject("com_restart");
+			addChildComponent(restart,com_text,"com_pause_btn_2","com_pause_btn_3",com_pause_btn.PauseBtnType.ReStartType);
 			
 			GameObject resume = new GameObject("com_goon");
 			addChildComponent(resume,com_text,"com_pause_btn_4","com_pause_btn_5",com_pause_btn.PauseBtnType.GoOnType);
 			
 			pauseimage.transform.parent = main.transform;
+			back.transform.parent = main.transform;
 			restart.transform.parent = main.transform;
-			exit.transform.parent = main.transform;
 			resume.transform.parent = main.transform;
 			
 			// Offsets are in the menu's unscaled local space; com_pause_main scales the root.
-			restart.transform.localPosition = new Vector3(-97,7,0);
-			exit.transform.localPosition = new Vector3(-80,-73,0);
+			back.transform.localPosition = new Vector3(-97,7,0);
+			restart.transform.localPosition = new Vector3(-80,-73,0);
 			resume.transform.localPosition = new Vector3(4,-88,0);
 			
 			
@@ -291,18 +291,18 @@ public class com_public{
 	}
 	public static void InitPauseView(){
 		GameObject instan = com_public.getCommonPauseView ();
-		com_pause_main comscore = instan.GetComponent<com_pause_main> ();
-		if (comscore) {
-					comscore.OnEventEnable ();
+		com_pause_main pausemain = instan.GetComponent<com_pause_main> ();
+		if (pausemain) {
+					pausemain.OnEventEnable ();
 
 		}
 	}
 
 	public static void DisablePauseView (){
 		GameObject instan = com_public.getCommonPauseView();
-		com_pause_main comscore = instan.GetComponent<com_pause_main>();
-		if(comscore){
-					comscore.OnEventDisable();
+		com_pause_main pausemain = instan.GetComponent<com_pause_main>();
+		if(pausemain){
+					pausemain.OnEventDisable();
 		}
 	}
 
@@ -375,9 +375,9 @@ public class com_public{
 		return back01;
 	}
 	private static void addScoreButtonScript(GameObject btn01,string image,com_score_btn.ComScoreBtnType type){
-		com_score_btn btnreturn01 = btn01.AddComponent<com_score_btn>();
-		btnreturn01.image = image;
-		btnreturn01.btntype = type;
+		com_score_btn scorebtn = btn01.AddComponent<com_score_btn>();
+		scorebtn.image = image;
+		scorebtn.btntype = type;
 		BoxCollider bt01 = btn01.AddComponent<BoxCollider>();
 		exSprite exb = btn01.GetComponent<exSprite>();
 		// The collider uses the sprite size; no z size is passed, so z depth is 0.
