@@ -19,16 +19,16 @@ public class FFadeIn : MonoBehaviour
 		FadeInHandle(LevelExsprite);
 	}
 
-	void EnableToList(List<exSprite> fadeoutList, GameObject[] startObject)
+	void EnableToList(List<exSprite> fadeinList, GameObject[] startObject)
 	{
-		fadeoutList.Clear();
+		fadeinList.Clear();
 		int _length = startObject.Length;
 		for (int i = 0; i < _length; i++)
 		{
-			exSprite[] tempfadeout = startObject[i].GetComponentsInChildren<exSprite>();
-			foreach (exSprite child in tempfadeout)
+			exSprite[] tempfadein = startObject[i].GetComponentsInChildren<exSprite>();
+			foreach (exSprite child in tempfadein)
 			{
-				fadeoutList.Add(child);
+				fadeinList.Add(child);
 			}
 		}
 	}
@@ -46,10 +46,10 @@ public class FFadeIn : MonoBehaviour
 	/// Alpha rises by deltaTime, so a sprite goes from 0 to full in about one second. Sprites
 	/// already at full are skipped.
 	/// </summary>
-	void FadeInHandle(List<exSprite> fadeoutList)
+	void FadeInHandle(List<exSprite> fadeinList)
 	{
 		bool flag = false;
-		foreach (exSprite fadeChild in fadeoutList)
+		foreach (exSprite fadeChild in fadeinList)
 		{
 			Color cc = fadeChild.color;
 			if (cc.a >= 1)
